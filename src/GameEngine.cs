@@ -978,7 +978,7 @@ public class GameEngine : MonoBehaviour {
 			interstitial.Show ();
 			
 		} else if (ReklamYuklendi == true) {
-			StartAppWrapper.showAd ();
+			StartAppWrapper.showAd (new AdDisplayListenerImplementation ());
 		} else {
 			SceneManager.LoadScene (0);
 		}

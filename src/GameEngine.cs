@@ -186,6 +186,7 @@ public class GameEngine : MonoBehaviour {
 		KaportaUpgrade ();
 		RaceStart ();
 		GetCurrentDamage ();
+		AdOrder ();
 
 
 

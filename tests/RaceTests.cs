@@ -31,10 +31,10 @@ public class RaceTests
     [Fact]
     public void TheThrottleDrivesTheCarThroughItsGears()
     {
-        string[][] screen = Play.Run("", "Race1", "wait 6", "gas 1", "wait 2", "gas 0", "wait 1", "gas -1", "wait 3");
+        string[][] screen = Play.Run("", "Race1", "wait 6", "gas 1", "wait 3", "gas 0", "wait 2", "gas -1", "wait 3");
 
-        Assert.Contains("KmhText \"60\"", screen[4]);
-        Assert.Contains("GearText \"2\"", screen[4]);
+        Assert.Contains("KmhText \"90\"", screen[4]);
+        Assert.Contains("GearText \"3\"", screen[4]);
         Assert.Contains("Egzoz1 off size 1", screen[4]);
         Assert.Contains("GearText \"1\"", screen[6]);
         Assert.Contains("KmhText \"20\"", screen[8]);
@@ -67,9 +67,9 @@ public class RaceTests
     }
 
     [Theory]
-    [InlineData("0.5", new[] { 100f })]
-    [InlineData("1", new[] { 97f, 94f, 90f })]
-    [InlineData("3", new[] { 93f, 85f, 75f })]
+    [InlineData("0.6", new[] { 100f })]
+    [InlineData("0.7", new[] { 97f, 94f, 90f })]
+    [InlineData("2.1", new[] { 93f, 85f, 75f })]
     public void TheHitIsAsHardAsTheSpeed(string seconds, float[] health)
     {
         Play.Run(Saved, "Race1", "wait 6", "gas 1", "wait " + seconds, "crash");
@@ -182,5 +182,34 @@ public class RaceTests
         Assert.Contains("StartTv \"3\"", screen[11]);
         Assert.Contains("load scene 0", screen[14]);
         Assert.Contains("MoneyTv \"0\"", screen[15]);
+    }
+}
+
+public class AdTests
+{
+    [Fact]
+    public void AfterEachRaceATapShowsAnAdOfEachServiceInTurnThenTheGarage()
+    {
+        string[][] screen = Play.Run("", "Race1", "wait 6", "finish", "wait 2", "tap", "wait 2", "tap",
+            "Race1", "wait 6", "finish", "wait 4", "tap");
+
+        Assert.DoesNotContain("load scene 0", screen[5]);
+        Assert.Contains("AdMob ad shown", screen[7]);
+        Assert.Contains("load scene 0", screen[7]);
+        Assert.DoesNotContain("AdMob ad shown", screen[12]);
+        Assert.Contains("StartApp ad shown", screen[12]);
+        Assert.Contains("load scene 0", screen[12]);
+    }
+
+    [Fact]
+    public void TheLastCareerRaceShowsTheWinnersInfo()
+    {
+        string[][] screen = Play.Run("FirstRun=1\nCurrentCarHealth=100\n23BestTime=100\n", "Race24", "wait 6",
+            "finish", "finish", "finish", "finish", "wait 4");
+
+        Assert.Contains("load scene 5", screen[2]);
+        Assert.Contains("sound Win", screen[6]);
+        Assert.Contains("infoWon", screen[7]);
+        Assert.DoesNotContain("info", screen[7]);
     }
 }

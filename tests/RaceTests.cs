@@ -142,11 +142,11 @@ public class RaceTests
     [InlineData("", true, false)]
     [InlineData("1BestTime=3", false, false)]
     [InlineData("1BestTime=500", true, true)]
-    public void ABestTimeIsKeptUntilBeaten(string saved, bool kept, bool ribbon)
+    public void ABestTimeIsKeptUntilBeaten(string bestBefore, bool thisTimeSaved, bool ribbon)
     {
-        string[][] screen = Play.Run(Saved + saved + "\n", "Race1", "wait 6", "gas 1", "wait 4", "finish");
+        string[][] screen = Play.Run(Saved + bestBefore + "\n", "Race1", "wait 6", "gas 1", "wait 4", "finish");
 
-        Assert.Equal(kept, PlayerPrefs.GetFloat("1BestTime") != 3f);
+        Assert.Equal(thisTimeSaved, PlayerPrefs.GetFloat("1BestTime") != 3f);
         Assert.InRange(PlayerPrefs.GetFloat("1BestTime"), 3f, 10f);
         Assert.Equal(ribbon, Array.IndexOf(screen[5], "RecordRibbon") >= 0);
     }

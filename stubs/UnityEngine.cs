@@ -472,7 +472,7 @@ namespace UnityEngine
             public double resumeAt;
         }
 
-        public static float frameTime = 0.02f;
+        public const float frameTime = 0.02f;
         internal static Scene scene = new Scene();
         static Action<int> sceneBuilder;
         static int sceneToLoad = -1;

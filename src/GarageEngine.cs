@@ -499,6 +499,7 @@ public class GarageEngine : MonoBehaviour
     {
         if (RepairisNeeded == true)
         {
+            GetTotalMoney();
             // The price is truncated to an int before it is taken from the money. The balance is
             // not checked first, so it can drop below zero.
             int intTamirParasi = (int)TamirUcreti();

@@ -351,6 +351,7 @@ public class ShopEngine : MonoBehaviour
 
     public void BuyEngine1()
     {
+        GetTotalMoney();
         // Only the next tier can be bought. The level must equal the tier just below, so skipping
         // or rebuying a tier plays the Negative sound, the same as not having enough money. The >=
         // check lets an exact balance, such as 3000 for 3000, reach zero.
@@ -378,6 +379,7 @@ public class ShopEngine : MonoBehaviour
     }
     public void BuyEngine2()
     {
+        GetTotalMoney();
         if (EngineUpgradeV == 1 && TotalMoney >= 9000)
         {
             ShopAudio.PlayOneShot(Purchased);
@@ -396,6 +398,7 @@ public class ShopEngine : MonoBehaviour
     }
     public void BuyEngine3()
     {
+        GetTotalMoney();
         if (EngineUpgradeV == 2 && TotalMoney >= 18000)
         {
             ShopAudio.PlayOneShot(Purchased);
@@ -415,6 +418,7 @@ public class ShopEngine : MonoBehaviour
 
     public void BuyGear1()
     {
+        GetTotalMoney();
         if (FitesUpgradeV == 0 && TotalMoney >= 2000)
         {
             ShopAudio.PlayOneShot(Purchased);
@@ -433,6 +437,7 @@ public class ShopEngine : MonoBehaviour
     }
     public void BuyGear2()
     {
+        GetTotalMoney();
         if (FitesUpgradeV == 1 && TotalMoney >= 7000)
         {
             ShopAudio.PlayOneShot(Purchased);
@@ -451,6 +456,7 @@ public class ShopEngine : MonoBehaviour
     }
     public void BuyGear3()
     {
+        GetTotalMoney();
         if (FitesUpgradeV == 2 && TotalMoney >= 15000)
         {
             ShopAudio.PlayOneShot(Purchased);
@@ -470,6 +476,7 @@ public class ShopEngine : MonoBehaviour
 
     public void BuyTires1()
     {
+        GetTotalMoney();
         if (TiresUpgradeV == 0 && TotalMoney >= 1500)
         {
             ShopAudio.PlayOneShot(Purchased);
@@ -488,6 +495,7 @@ public class ShopEngine : MonoBehaviour
     }
     public void BuyTires2()
     {
+        GetTotalMoney();
         if (TiresUpgradeV == 1 && TotalMoney >= 5000)
         {
             ShopAudio.PlayOneShot(Purchased);
@@ -506,6 +514,7 @@ public class ShopEngine : MonoBehaviour
     }
     public void BuyTires3()
     {
+        GetTotalMoney();
         if (TiresUpgradeV == 2 && TotalMoney >= 10000)
         {
             ShopAudio.PlayOneShot(Purchased);
@@ -525,6 +534,7 @@ public class ShopEngine : MonoBehaviour
 
     public void BuyProtective1()
     {
+        GetTotalMoney();
         if (KaportaUpgradeV == 0 && TotalMoney >= 2500)
         {
             ShopAudio.PlayOneShot(Purchased);
@@ -546,6 +556,7 @@ public class ShopEngine : MonoBehaviour
     }
     public void BuyProtective2()
     {
+        GetTotalMoney();
         if (KaportaUpgradeV == 1 && TotalMoney >= 8000)
         {
             ShopAudio.PlayOneShot(Purchased);
@@ -566,6 +577,7 @@ public class ShopEngine : MonoBehaviour
     }
     public void BuyProtective3()
     {
+        GetTotalMoney();
         if (KaportaUpgradeV == 2 && TotalMoney >= 16000)
         {
             ShopAudio.PlayOneShot(Purchased);

@@ -74,4 +74,17 @@ public class ShopTests
 
         Assert.Equal(health, PlayerPrefs.GetFloat("CurrentCarHealth"));
     }
+
+    [Theory]
+    [InlineData(1925, "wait 3", "Tamir", "wait 1.5", "ShopButton", "BuyEngine1", "wait 1.5")]
+    [InlineData(1875, "wait 3", "ShopButton", "BuyEngine1", "wait 1.5", "ShopBack", "Tamir", "wait 1.5")]
+    public void ARepairAndAPurchaseInOneVisitBothTakeTheirPrice(int moneyLeft, params string[] commands)
+    {
+        string[][] screen = Play.Run("FirstRun=1\nTotalMoney=5000\nCurrentCarHealth=50\n", commands);
+
+        Assert.Contains("MoneyTv \"" + moneyLeft.ToString("#,0") + "\"", screen[commands.Length]);
+        Assert.Equal(moneyLeft, PlayerPrefs.GetInt("TotalMoney"));
+        Assert.Equal(1, PlayerPrefs.GetInt("EngineUpgrade"));
+        Assert.Equal(100f, PlayerPrefs.GetFloat("CurrentCarHealth"));
+    }
 }

@@ -360,11 +360,9 @@ public class GameEngine : MonoBehaviour {
 
 			CarHealthBar.fillAmount = Mathf.Lerp (CarHealthBar.fillAmount, CarHealtRate, Time.deltaTime * 2.5f);
 
-			// The fill is rounded to two decimals before comparing, so a Lerp that only approaches
-			// its target can still end the animation. For example, 0.7496 rounds to 0.75 and
-			// matches 75 / 100.
-			float ds = Mathf.Round (CarHealthBar.fillAmount * 100f) / 100f;
-			if (ds == CarHealtRate) {
+			// The animation ends once the fill is within half a hundredth of its target, so a Lerp
+			// that only approaches it still ends. For example, 0.7496 is close enough to 75 / 100.
+			if (Mathf.Abs (CarHealthBar.fillAmount - CarHealtRate) < 0.005f) {
 				hesapla = false;
 			}
 
@@ -491,8 +489,8 @@ public class GameEngine : MonoBehaviour {
 
 
 	/// <summary>
-	/// Dakika and Saniye form a separate display countdown. Saniye runs down toward zero, then
-	/// rolls back to 59 while whole minutes remain. timeLeft is only used for the hurry warning and
+	/// Dakika and Saniye form a separate display countdown. Saniye runs down below zero, then
+	/// carries on from 60 while whole minutes remain. timeLeft is only used for the hurry warning and
 	/// the time prize.
 	/// </summary>
 	void MyTimer (){
@@ -501,6 +499,13 @@ public class GameEngine : MonoBehaviour {
 			timeLeft -= Time.deltaTime;
 
 			Saniye -= Time.deltaTime;
+			// The roll happens once the seconds run out, before they are shown. For example,
+			// 1:00.01 shows next as 0:59.99.
+			if (Dakika > 0 && Saniye < 0) {
+				Dakika -= 1; 
+				Saniye += 60f;
+				DakikaTv.text = Dakika.ToString();
+			}
 			Saniyestr = string.Format ("{0:0.00}", Saniye);
 			KalanZaman = timeLeft;
 			// HurryBool makes the warning play only once, even though the label is destroyed after
@@ -520,18 +525,11 @@ public class GameEngine : MonoBehaviour {
 			else {
 				SaniyeTv.text = Saniyestr;
 			}
-			// The roll happens as soon as the whole-second part reaches 0. For example, 1:00.4
-			// shows next as 0:59.
-			if (Dakika > 0 && (int)Saniye == 0) {
-				Dakika -= 1; 
-				Saniye = 59f;
-				DakikaTv.text = Dakika.ToString();
-			}
 		}
 
 		// This check runs whether or not the race has started. It ends the race once both fields
 		// read zero.
-		if (Dakika == 0 && (int)Saniye == 0 && GAMEOVER == false) {
+		if (Dakika == 0 && Saniye <= 0 && GAMEOVER == false) {
 			SaniyeTv.text = "00.00";
 			GameOverByTime ();
 		}
@@ -855,7 +853,10 @@ public class GameEngine : MonoBehaviour {
 
 	IEnumerator TimeStop (float time) {
 		yield return new WaitForSeconds (time);
-		Time.timeScale = 0f;
+		// A resume within the wait leaves the game running.
+		if (PauseController % 2 != 0) {
+			Time.timeScale = 0f;
+		}
 	}
 
 	public void BackToTheGarage () {
@@ -1004,6 +1005,7 @@ public class GameEngine : MonoBehaviour {
 	
 	public void HandleInterstitialClosed(object sender, EventArgs args)
 	{
+		interstitial.Destroy ();
 		SceneManager.LoadScene (0);
 	}
 	

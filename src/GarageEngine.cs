@@ -500,9 +500,14 @@ public class GarageEngine : MonoBehaviour
         if (RepairisNeeded == true)
         {
             GetTotalMoney();
-            // The price is truncated to an int before it is taken from the money. The balance is
-            // not checked first, so it can drop below zero.
+            // The price is truncated to an int before it is taken from the money. A balance below
+            // the price plays Negative and leaves the car as it is.
             int intTamirParasi = (int)TamirUcreti();
+            if (TotalMoney < intTamirParasi)
+            {
+                GetComponent<AudioSource>().PlayOneShot(Negative);
+                return;
+            }
             TotalMoney = TotalMoney - intTamirParasi;
             CurrentCarHealth = CarHealth;
             GetComponent<AudioSource>().PlayOneShot(Purchased);

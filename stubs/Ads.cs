@@ -40,6 +40,9 @@ namespace GoogleMobileAds.Api
             OnAdOpening?.Invoke(this, EventArgs.Empty);
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
+
+        // Releases the native ad, of which there is none here.
+        public void Destroy() { }
     }
 }
 

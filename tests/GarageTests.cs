@@ -80,6 +80,12 @@ public class GarageTests
         Assert.Contains("MoneyTv \"19,650\"", screen[1]);
         Assert.Contains("Hasar1 off size 1", screen[0]);
         Assert.DoesNotContain("sound Purchased", screen[2]);
+
+        screen = Play.Run("FirstRun=1\nTotalMoney=999\nCurrentCarHealth=20\nEngineUpgrade=3\n", "Tamir");
+
+        Assert.Contains("sound Negative", screen[1]);
+        Assert.Equal(999, PlayerPrefs.GetInt("TotalMoney"));
+        Assert.Equal(20f, PlayerPrefs.GetFloat("CurrentCarHealth"));
     }
 
     [Theory]

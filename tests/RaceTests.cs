@@ -154,16 +154,18 @@ public class RaceTests
     [Fact]
     public void RunningOutOfTimeLosesTheRaceForFifty()
     {
-        string[][] screen = Play.Run(Saved + "TotalMoney=1000\n", "Race1", "wait 6", "wait 103", "wait 2", "wait 30");
+        string[][] screen = Play.Run(Saved + "TotalMoney=1000\n", "Race1", "wait 6", "wait 103", "wait 2", "wait 13", "wait 2", "wait 5");
 
         Assert.DoesNotContain("HurryTv", screen[3]);
         Assert.Contains("HurryTv", screen[4]);
         Assert.Contains("sound Beep2", screen[4]);
-        Assert.Contains("sound Loss", screen[5]);
-        Assert.Contains("SaniyeTv \"00.00\"", screen[5]);
-        Assert.Contains("GameOverPanelLost anim LostPanel", screen[5]);
-        Assert.Contains("LostTotalBonusTv \"50\"", screen[5]);
+        Assert.Contains(screen[5], line => line.StartsWith("SaniyeTv \"01.7"));
+        Assert.DoesNotContain("sound Loss", screen[5]);
         Assert.Contains("HurryTv gone", screen[5]);
+        Assert.Contains("sound Loss", screen[6]);
+        Assert.Contains("SaniyeTv \"00.00\"", screen[6]);
+        Assert.Contains("GameOverPanelLost anim LostPanel", screen[6]);
+        Assert.Contains("LostTotalBonusTv \"50\"", screen[7]);
         Assert.Equal(1050, PlayerPrefs.GetInt("TotalMoney"));
     }
 

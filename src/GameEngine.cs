@@ -311,8 +311,8 @@ public class GameEngine : MonoBehaviour {
 		// start below 80, 60 and 40.
 		if (CurrentCarHealth < CarHealth * HafifHasarCarpani && HafifHasar == false) {
 			HafifHasar = true;
-			GameObject.Find ("MyCar").GetComponent<CarControlCS> ().maxSpeed *= 0.9f; //kaporta hasarýna baðlý maxspeed deðiþiyor
-				//kritik hasar vurmuþ olursan bunu gösteriyor.
+			GameObject.Find ("MyCar").GetComponent<CarControlCS> ().maxSpeed *= 0.9f; //kaporta hasarına bağlı maxspeed değişiyor
+				//kritik hasar vurmuş olursan bunu gösteriyor.
 			LightDamageTv.SetActive(true);
 			Destroy (LightDamageTv, 5.0f);
 			WarningSound ();

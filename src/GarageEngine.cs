@@ -442,7 +442,7 @@ public class GarageEngine : MonoBehaviour
             CarHealtRate = CurrentCarHealth / CarHealth;
             // This lerp eases toward the target each frame instead of timing a fixed duration. The
             // bar moves about 1.7 × deltaTime of the remaining gap, so it slows as it gets close.
-            CarHealthBar.fillAmount = Mathf.Lerp(CarHealthBar.fillAmount, CarHealtRate, Time.deltaTime * (1.7f));
+            CarHealthBar.fillAmount = Mathf.Lerp(CarHealthBar.fillAmount, CarHealtRate, Time.deltaTime * 1.7f);
             float RoundedPoint = Mathf.Round(CarHealthBar.fillAmount * 100f) / 100f;
             // The fill is rounded to two decimals and compared exactly with the unrounded rate, so
             // the animation stops only when the rate itself has at most two decimals. For other
@@ -554,21 +554,21 @@ public class GarageEngine : MonoBehaviour
         // The base price from the engine or gear tier is scaled by damage. Below 30% health the
         // full price is charged, below 50% it is 70%, below 70% it is 50%, and otherwise 20%. For
         // example, tier 2 at 40% health costs 500 × 0.7 = 350.
-        if (CurrentCarHealth < (CarHealth * (0.3f)))
+        if (CurrentCarHealth < (CarHealth * 0.3f))
         {
             TamirParasi = TamirParasi * 1;
         }
         else if (CurrentCarHealth < CarHealth * 0.5f)
         {
-            TamirParasi = TamirParasi * (0.7f);
+            TamirParasi = TamirParasi * 0.7f;
         }
         else if (CurrentCarHealth < CarHealth * 0.7f)
         {
-            TamirParasi = TamirParasi * (0.5f);
+            TamirParasi = TamirParasi * 0.5f;
         }
         else
         {
-            TamirParasi = TamirParasi * (0.2f);
+            TamirParasi = TamirParasi * 0.2f;
         }
 
         return TamirParasi;
@@ -695,7 +695,7 @@ public class GarageEngine : MonoBehaviour
             // Each stat bar fills to its current value over its max. For example, 450 HP over 1000
             // gives 0.45, and 280 km/h over 420 gives about 0.667.
             CarHPRate = CurrentCarinfoHP / CarinfoMaxHP;
-            hpImageForeground.fillAmount = Mathf.Lerp(hpImageForeground.fillAmount, CarHPRate, Time.deltaTime * (1.7f));
+            hpImageForeground.fillAmount = Mathf.Lerp(hpImageForeground.fillAmount, CarHPRate, Time.deltaTime * 1.7f);
             float RoundedPoint = Mathf.Round(hpImageForeground.fillAmount * 100f) / 100f;
             // As with the health bar, the loop ends only when the rounded fill equals the exact
             // rate. 280/420 is not a two-decimal value, so the speed bar's flag never clears on
@@ -710,7 +710,7 @@ public class GarageEngine : MonoBehaviour
         {
 
             CarSpdRate = CurrentCarinfoSpd / CarinfoMaxSpd;
-            SpdImageForeground.fillAmount = Mathf.Lerp(SpdImageForeground.fillAmount, CarSpdRate, Time.deltaTime * (1.7f));
+            SpdImageForeground.fillAmount = Mathf.Lerp(SpdImageForeground.fillAmount, CarSpdRate, Time.deltaTime * 1.7f);
             float RoundedPoint = Mathf.Round(SpdImageForeground.fillAmount * 100f) / 100f;
             if (RoundedPoint == CarSpdRate)
             {
@@ -723,7 +723,7 @@ public class GarageEngine : MonoBehaviour
         {
 
             CarHndRate = CurrentCarinfoHnd / CarinfoMaxHnd;
-            HndImageForeground.fillAmount = Mathf.Lerp(HndImageForeground.fillAmount, CarHndRate, Time.deltaTime * (1.7f));
+            HndImageForeground.fillAmount = Mathf.Lerp(HndImageForeground.fillAmount, CarHndRate, Time.deltaTime * 1.7f);
             float RoundedPoint = Mathf.Round(HndImageForeground.fillAmount * 100f) / 100f;
             if (RoundedPoint == CarHndRate)
             {
@@ -735,7 +735,7 @@ public class GarageEngine : MonoBehaviour
         {
 
             CarDrbRate = CurrentCarinfoDrb / CarinfoMaxDrb;
-            DrbImageForeground.fillAmount = Mathf.Lerp(DrbImageForeground.fillAmount, CarDrbRate, Time.deltaTime * (1.7f));
+            DrbImageForeground.fillAmount = Mathf.Lerp(DrbImageForeground.fillAmount, CarDrbRate, Time.deltaTime * 1.7f);
             float RoundedPoint = Mathf.Round(DrbImageForeground.fillAmount * 100f) / 100f;
             if (RoundedPoint == CarDrbRate)
             {

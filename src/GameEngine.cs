@@ -681,8 +681,7 @@ public class GameEngine : MonoBehaviour {
 	/// en-US.
 	/// </summary>
 	string BinlikAyraci (int AyrilacakOlanSayi) {
-		string sonuc = AyrilacakOlanSayi.ToString ("#,0", CultureInfo.CurrentCulture);
-		return sonuc;
+		return AyrilacakOlanSayi.ToString ("#,0", CultureInfo.CurrentCulture);
 	}
 
 	void GetTotalMoney () {
@@ -834,8 +833,7 @@ public class GameEngine : MonoBehaviour {
 		if  (RecordSecond < 10) {
 			saniyeString = "0" + saniyeString;
 		}
-		string FinalTime = dakikaString + " : " + saniyeString;
-		return FinalTime;
+		return dakikaString + " : " + saniyeString;
 	}
 
 	void PauseMenu () {

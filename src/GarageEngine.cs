@@ -396,8 +396,7 @@ public class GarageEngine : MonoBehaviour
     {
         // This uses the device culture's group separator, so the same value may show as 1,500 or
         // 1.500.
-        string PuanString = AyrilacakOlanSayi.ToString("#,0", CultureInfo.CurrentCulture);
-        return PuanString;
+        return AyrilacakOlanSayi.ToString("#,0", CultureInfo.CurrentCulture);
     }
     IEnumerator Hesap(float time) //Çok önemli gördüğünüz gibi bir korutin ile başlatıyoruz
     {
@@ -1437,8 +1436,7 @@ public class GarageEngine : MonoBehaviour
         {
             BestSeconds = "0" + BestSeconds;
         }
-        string fnlTxt = BestMinutes + " : " + BestSeconds;
-        return fnlTxt;
+        return BestMinutes + " : " + BestSeconds;
     }
     void RaceProperties(int WhichLevelisThis, float TotalTime, int LapCount, int WinPrize, int TimePrize)
     {

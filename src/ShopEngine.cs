@@ -667,8 +667,7 @@ public class ShopEngine : MonoBehaviour
     {
         // "#,0" groups thousands with the current culture's separator and shows at least one
         // digit. 18000 becomes "18,000" under en-US and "18.000" under tr-TR; 0 becomes "0".
-        string Birlesdirilmis = AyrilacakOlanSayi.ToString("#,0", CultureInfo.CurrentCulture);
-        return Birlesdirilmis;
+        return AyrilacakOlanSayi.ToString("#,0", CultureInfo.CurrentCulture);
     }
 
     IEnumerator Hesap(float time)

@@ -821,9 +821,9 @@ public class GameEngine : MonoBehaviour {
 	/// <summary>
 	/// Formats whole seconds as "mm : ss". For example, 75.4 gives "01 : 15".
 	/// </summary>
-	string DakikayaCevir (float CurrentBestTime) {
-		int RecordMinute = (int)CurrentBestTime / 60;
-		int RecordSecond = (int)CurrentBestTime % 60;
+	string DakikayaCevir (float RaceTime) {
+		int RecordMinute = (int)RaceTime / 60;
+		int RecordSecond = (int)RaceTime % 60;
 
 		string dakikaString = RecordMinute.ToString ();
 		string saniyeString = RecordSecond.ToString ();

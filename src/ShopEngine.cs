@@ -142,12 +142,12 @@ public class ShopEngine : MonoBehaviour
         {
             // The flag is cleared first so each purchase spawns one money burst only.
             MoneyBoom = false;
-            Vector3 pz = Input.mousePosition;
+            Vector3 mousePos = Input.mousePosition;
             // ScreenToWorldPoint needs a distance from the camera in z. The burst is placed 5
             // units in front of the camera under the mouse position.
-            pz.z = 5.0f;
-            pz = MyCamera.ScreenToWorldPoint(pz);
-            Instantiate(DolarPatlamasi, pz, Quaternion.identity);
+            mousePos.z = 5.0f;
+            mousePos = MyCamera.ScreenToWorldPoint(mousePos);
+            Instantiate(DolarPatlamasi, mousePos, Quaternion.identity);
         }
     }
 
